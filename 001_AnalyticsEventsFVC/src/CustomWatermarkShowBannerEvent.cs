@@ -1,0 +1,12 @@
+namespace Analytics.Events.FVC
+{
+    /// <summary>
+    /// Carries no data; the type alone marks the banner appearing.
+    /// </summary>
+    public class CustomWatermarkShowBannerEvent : IEvent
+    {
+        public CustomWatermarkShowBannerEvent()
+        {
+        }
+    }
+}

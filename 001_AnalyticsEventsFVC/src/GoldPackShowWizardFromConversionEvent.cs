@@ -1,0 +1,17 @@
+using System;
+
+namespace Analytics.Events.FVC
+{
+    /// <summary>
+    /// Marks a wizard display by session id; uses default reference equality.
+    /// </summary>
+    public class GoldPackShowWizardFromConversionEvent : IEvent, IWizardSessionId
+    {
+        public GoldPackShowWizardFromConversionEvent(Guid wizardSessionId)
+        {
+            WizardSessionId = wizardSessionId;
+        }
+
+        public Guid WizardSessionId { get; }
+    }
+}

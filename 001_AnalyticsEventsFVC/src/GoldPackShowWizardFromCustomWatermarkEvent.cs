@@ -1,0 +1,17 @@
+using System;
+
+namespace Analytics.Events.FVC
+{
+    /// <summary>
+    /// Marks a wizard display by session id; uses default reference equality.
+    /// </summary>
+    public class GoldPackShowWizardFromCustomWatermarkEvent : IEvent, IWizardSessionId
+    {
+        public GoldPackShowWizardFromCustomWatermarkEvent(Guid wiazarSessionId)
+        {
+            WizardSessionId = wiazarSessionId;
+        }
+
+        public Guid WizardSessionId { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Analytics.Events.FVC
+{
+    /// <summary>
+    /// Carries no data; the type alone identifies this payment click.
+    /// </summary>
+    public class Mp3PackFastSpringOneYearClickEvent : IEvent
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+
+
+namespace Analytics.Events.FVC
+{
+    /// <summary>
+    /// Marks one wizard display, identified by its session id.
+    /// </summary>
+    public class SubtitlesPackShowWizardEvent : IEvent, IWizardSessionId
+    {
+        public SubtitlesPackShowWizardEvent(Guid wizardSessionId)
+        {
+            WizardSessionId = wizardSessionId;
+        }
+
+        public Guid WizardSessionId { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Analytics.Events.FVC
+{
+    /// <summary>
+    /// Carries no data; the type alone marks the popup appearing.
+    /// </summary>
+    public class UnblockMp3PopupShowEvent : IEvent
+    {
+    }
+}
