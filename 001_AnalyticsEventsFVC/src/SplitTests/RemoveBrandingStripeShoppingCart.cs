@@ -58,7 +58,10 @@ namespace Analytics.Events.FVC.SplitTests
             Unknown,
             Week,
             Unlimited,
-            Giraffe
+            Giraffe,
+            RemoveBrandingOffer,
+            RemoveBrandingOfferDiscountOfferDiscountSelling,
+            MegaPackOffer
         }
     }
 }

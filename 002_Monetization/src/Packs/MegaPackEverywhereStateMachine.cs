@@ -151,7 +151,7 @@ namespace Monetization.Packs
             {
                 _triggersStack.Push(trigger);
                 var triggerWithParameters = WrapTriggerWithParameters(trigger);
-                _stateMachine.Fire(triggerWithParameters, parameters);
+                _stateMachine.Fire<object>(triggerWithParameters, parameters);
             }
             catch (InvalidOperationException exception)
             {

@@ -2,7 +2,7 @@
 
 using System;
 using Analytics;
-using Analytics.Events.FVC.SplitTests.RemoveBrandingStripeShoppingCart;
+using static Analytics.Events.FVC.SplitTests.RemoveBrandingStripeShoppingCart;
 using Monetization.Payments;
 using SplitTesting;
 using SplitTesting.Tests;

@@ -1,0 +1,7 @@
+namespace Monetization.Payments
+{
+    public enum Currency
+    {
+        Usd
+    }
+}

@@ -1,0 +1,12 @@
+namespace Monetization.Payments.Stripe
+{
+    public enum StripeOperationStatus
+    {
+        Success,
+        Fail,
+        InvalidCardNumber,
+        InvalidCVC,
+        InvalidExpiryYear,
+        InvalidExpiryMonth
+    }
+}
