@@ -5,7 +5,7 @@ using Xunit;
 public class SubscriptionOfferTests
 {
     [Theory]
-    [InlineData(OfferType.SubscriptionWeek, 3)]
+    [InlineData(OfferType.SubscriptionWeek, 13)]
     [InlineData(OfferType.SubscriptionMonth, 3)]
     [InlineData(OfferType.SubscriptionSixMonths, 0.5)]
     public void PerMonthPriceSpreadsPriceOverTheDuration(OfferType type, double perMonth)

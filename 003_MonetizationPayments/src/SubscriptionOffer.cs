@@ -45,7 +45,8 @@ namespace Monetization.Payments
 
         /// <summary>
         /// This is the total price spread over the duration. For example, a six-month offer at 60
-        /// gives 10. Week and month offers return Price unchanged.
+        /// gives 10. A week offer counts as 12/52 of a month, so a week at 3 gives 13. Month offers
+        /// return Price unchanged.
         /// </summary>
         public double PerMonthPrice => Price / GetSubscriptionDurationInMonths();
 
@@ -59,12 +60,12 @@ namespace Monetization.Payments
 
         public string Coupon { get; }
 
-        private int GetSubscriptionDurationInMonths()
+        private double GetSubscriptionDurationInMonths()
         {
             switch (Type)
             {
                 case OfferType.SubscriptionWeek:
-                    return 1;
+                    return 12.0 / 52;
                 case OfferType.SubscriptionMonth:
                     return 1;
                 case OfferType.SubscriptionSixMonths:
