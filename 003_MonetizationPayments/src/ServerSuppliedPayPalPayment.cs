@@ -128,11 +128,12 @@ namespace Monetization.Payments
             }
 
             var result = string.Empty;
-            // When no HttpClient was injected, a new one is created on each call.
+            // When no HttpClient was injected, a new one is created for this call and disposed after it.
+            var ownHttpClient = _httpClient == null ? new HttpClient(new ProgramIdentificatorHandler()) : null;
             try
             {
                 result =
-                 (_httpClient ?? new HttpClient(new ProgramIdentificatorHandler())).GetStringAsync(link).Result;
+                 (_httpClient ?? ownHttpClient).GetStringAsync(link).Result;
             }
             catch (Exception ex) when(ex.InnerException is HttpRequestException || ex.InnerException is TaskCanceledException)
             {
@@ -141,6 +142,10 @@ namespace Monetization.Payments
                 // price, country or discount.
                 result = _uriProvider.ProvideUri(paymentQueryParametersModel).AbsoluteUri;
                 _analytics?.HandleEvent(new DefaultPaypalPaymentLinkGeneratedEvent());
+            }
+            finally
+            {
+                ownHttpClient?.Dispose();
             }
 
             return result;
