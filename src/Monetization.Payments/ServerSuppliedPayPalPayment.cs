@@ -24,7 +24,7 @@ namespace Monetization.Payments
         private readonly string UrlBaseStaging;
         private readonly string _productId;
         private readonly double _paymentAmount;
-        private readonly string _cultureInfo;
+        private readonly string _cultureName;
         private readonly IEnvironmentProvider _environmentProvider;
         private readonly IAnalytics _analytics;
         private readonly HttpClient _httpClient;
@@ -33,11 +33,11 @@ namespace Monetization.Payments
         private readonly double _discountAmount;
         private readonly PayPalAdvancedSubscriptionModel _advancedSubscription;
 
-        public ServerSuppliedPayPalPayment(string productId, double paymentAmount, string cultureInfo,
+        public ServerSuppliedPayPalPayment(string productId, double paymentAmount, string cultureName,
             IWebPaymentAnalyticsSender webPaymentAnalyticsSender, IEnvironmentProvider environmentProvider,
             IAnalytics analytics, HttpClient httpClient, string currency,
             IUriProvider uriProvider, PayPalAdvancedSubscriptionModel advancedSubscription, double discountAmount = 0)
-            :this(productId, paymentAmount, cultureInfo, webPaymentAnalyticsSender, environmentProvider,
+            :this(productId, paymentAmount, cultureName, webPaymentAnalyticsSender, environmentProvider,
             analytics, httpClient, currency,
             uriProvider, discountAmount)
         {
@@ -56,7 +56,7 @@ namespace Monetization.Payments
             {"DA", "DK"}
         };
 
-        public ServerSuppliedPayPalPayment(string productId, double paymentAmount, string cultureInfo, 
+        public ServerSuppliedPayPalPayment(string productId, double paymentAmount, string cultureName, 
             IWebPaymentAnalyticsSender webPaymentAnalyticsSender, IEnvironmentProvider environmentProvider, 
             IAnalytics analytics, HttpClient httpClient, string currency, IUriProvider uriProvider, double discountAmount = 0)
             : base(webPaymentAnalyticsSender)
@@ -73,7 +73,7 @@ namespace Monetization.Payments
 
             _productId = productId;
             _paymentAmount = paymentAmount;
-            _cultureInfo = cultureInfo;
+            _cultureName = cultureName;
             _environmentProvider = environmentProvider;
             _analytics = analytics;
             _httpClient = httpClient;
@@ -95,7 +95,7 @@ namespace Monetization.Payments
 
             // This is null when the culture name has no country part. string.Format then writes an
             // empty country parameter.
-            var twoLettersCountryCode = ConvertToPayPalCountry(ExtractCountryCode(_cultureInfo));
+            var twoLettersCountryCode = ConvertToPayPalCountry(ExtractCountryCode(_cultureName));
             // The session guid travels as base64-encoded JSON in the custom parameter, so the
             // server can tie the payment back to this session.
             var encodedStruct = ObjectToBase64EncodedJsonSerializator.Serialize(new { analytics = AnalyticSessionGuid.ToString() });

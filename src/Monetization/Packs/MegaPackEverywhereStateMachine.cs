@@ -25,7 +25,7 @@ namespace Monetization.Packs
         public event EventHandler SuccessDialog;
         public event Action Completed;
 
-        private readonly IExecutor _wrapper;
+        private readonly IExecutor _executor;
         private readonly StateMachine<MegaPackEverywhereSellingState, MegaPackEverywhereStateMachineTrigger> _stateMachine;
         /// <summary>
         /// Records every fired trigger so that an invalid-transition error can list them. It is
@@ -36,9 +36,9 @@ namespace Monetization.Packs
         /// <summary>
         /// The start state can be given so the flow can resume. It defaults to Initial.
         /// </summary>
-        public MegaPackEverywhereStateMachine(IExecutor wrapper, MegaPackEverywhereSellingState initial = MegaPackEverywhereSellingState.Initial)
+        public MegaPackEverywhereStateMachine(IExecutor executor, MegaPackEverywhereSellingState initial = MegaPackEverywhereSellingState.Initial)
         {
-            _wrapper = wrapper;
+            _executor = executor;
             CurrentState = initial;
             // Stateless reads and writes CurrentState through these delegates, so the property
             // always holds the live state.
@@ -159,9 +159,9 @@ namespace Monetization.Packs
                 sb.AppendLine(exception.Message);
                 sb.AppendLine("Triggers stack:");
                 // TryPop lists the triggers newest first and leaves the stack empty.
-                while (_triggersStack.TryPop(out MegaPackEverywhereStateMachineTrigger triggers))
+                while (_triggersStack.TryPop(out MegaPackEverywhereStateMachineTrigger firedTrigger))
                 {
-                    sb.AppendLine(triggers.ToString());
+                    sb.AppendLine(firedTrigger.ToString());
                 }
 
                 throw new InvalidOperationException(sb.ToString(), exception);
@@ -197,45 +197,45 @@ namespace Monetization.Packs
         /// <summary>
         /// Subscribers see Completed before the reset to Initial happens.
         /// </summary>
-        private void OnCompleted() => _wrapper.Execute(() =>
+        private void OnCompleted() => _executor.Execute(() =>
         {
             Completed?.Invoke();
             Fire(CompletedEventFired);
         });
 
-        private void OnSuccessDialog() => _wrapper.Execute(() => { SuccessDialog?.Invoke(this, EventArgs.Empty); });
+        private void OnSuccessDialog() => _executor.Execute(() => { SuccessDialog?.Invoke(this, EventArgs.Empty); });
 
-        private void OnUrlFastspringOpening(object param) => _wrapper.Execute(() =>
+        private void OnUrlFastspringOpening(object param) => _executor.Execute(() =>
         {
             var offer = ExtractOfferFrom(param);
             UrlFastspringOpening?.Invoke(this, new OfferAcceptedEventArgs(offer));
         });
 
-        private void OnUrlPayPalOpening(object param) => _wrapper.Execute(() =>
+        private void OnUrlPayPalOpening(object param) => _executor.Execute(() =>
         {
             var offer = ExtractOfferFrom(param);
             UrlPayPalOpening?.Invoke(this, new OfferAcceptedEventArgs(offer));
         });
 
-        private void OnOfferShow() => _wrapper.Execute(() => { OfferShow?.Invoke(this, EventArgs.Empty); });
+        private void OnOfferShow() => _executor.Execute(() => { OfferShow?.Invoke(this, EventArgs.Empty); });
 
-        private void OnDiscountOfferShow() => _wrapper.Execute(() => { DiscountOfferShow?.Invoke(this, EventArgs.Empty); });
+        private void OnDiscountOfferShow() => _executor.Execute(() => { DiscountOfferShow?.Invoke(this, EventArgs.Empty); });
 
-        private void OnEnterKeyShow() => _wrapper.Execute(() => { EnterKeyShow?.Invoke(this, EventArgs.Empty); });
+        private void OnEnterKeyShow() => _executor.Execute(() => { EnterKeyShow?.Invoke(this, EventArgs.Empty); });
 
-        private void OnEnterKeyTyping(object param) => _wrapper.Execute(() =>
+        private void OnEnterKeyTyping(object param) => _executor.Execute(() =>
         {
             var text = ExtractKeyFrom(param);
             EnterKeyTyping?.Invoke(this, new KeyChangedEventArgs(text));
         });
 
-        private void OnEnterKeyAccept(object param) => _wrapper.Execute(() =>
+        private void OnEnterKeyAccept(object param) => _executor.Execute(() =>
         {
             var text = ExtractKeyFrom(param);
             EnterKeyAccept?.Invoke(this, new KeyChangedEventArgs(text));
         });
 
-        private void OnEnterKeyInstalledShow(object param) => _wrapper.Execute(() =>
+        private void OnEnterKeyInstalledShow(object param) => _executor.Execute(() =>
         {
             var text = ExtractKeyFrom(param);
             EnterKeyInstalled?.Invoke(this, new KeyChangedEventArgs(text));
