@@ -137,10 +137,9 @@ namespace Monetization.Payments
             }
             catch (Exception ex) when(ex.InnerException is HttpRequestException || ex.InnerException is TaskCanceledException)
             {
-                var paymentQueryParametersModel = new PaymentQueryParametersModel();
                 // The fallback link is built from an empty parameter model, so it carries no
                 // price, country or discount.
-                result = _uriProvider.ProvideUri(paymentQueryParametersModel).AbsoluteUri;
+                result = _uriProvider.ProvideUri(new PaymentQueryParametersModel()).AbsoluteUri;
                 _analytics?.HandleEvent(new DefaultPaypalPaymentLinkGeneratedEvent());
             }
             finally
@@ -167,12 +166,11 @@ namespace Monetization.Payments
             if (string.IsNullOrEmpty(cultureName))
                 return null;
 
-            var code = cultureName;
             // A longer name like "en-US" yields "US". A name without an uppercase two-letter part
             // after a dash gives null.
-            if (code.Length > 2) // language + country code
+            if (cultureName.Length > 2) // language + country code
             {
-                var match = Regex.Match(code, @"-([A-Z]{2})");
+                var match = Regex.Match(cultureName, @"-([A-Z]{2})");
                 if (match.Success)
                     return match.Groups[1].Value;
                 return null;
@@ -180,7 +178,7 @@ namespace Monetization.Payments
             else
             {
                 // A two-letter name is taken as the country itself, uppercased.
-                return code.ToUpperInvariant();
+                return cultureName.ToUpperInvariant();
             }
         }
     }

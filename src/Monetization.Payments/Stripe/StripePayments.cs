@@ -78,9 +78,7 @@ namespace Monetization.Payments.Stripe
                                };
                 }
 
-                var result = await PerformPayment(authResult.Token, offer, customer);
-
-                return result;
+                return await PerformPayment(authResult.Token, offer, customer);
             }
             catch (Exception ex) when (ex is TaskCanceledException || ex is JsonReaderException)
             {
@@ -94,10 +92,8 @@ namespace Monetization.Payments.Stripe
             var content = await result.Content.ReadAsStringAsync();
             // The body is read before the status is checked, because both the success and error
             // paths parse it as JSON.
-            var authResult = result.StatusCode == HttpStatusCode.OK ?
+            return result.StatusCode == HttpStatusCode.OK ?
                 ProcessSuccessAuthRequestToStripeApi(content) : ProcessFailedAuthRequestToStripeApi(content);
-
-            return authResult;
         }
 
         private AuthResult ProcessSuccessAuthRequestToStripeApi(string response)
@@ -156,11 +152,9 @@ namespace Monetization.Payments.Stripe
 
             // Any non-200 response counts as Fail, and its body is not read, so no diagnostics are
             // returned.
-            var paymentResult = response.StatusCode != HttpStatusCode.OK
-                                    ? new PaymentResult { Status = StripeOperationStatus.Fail }
-                                    : new PaymentResult { Status = StripeOperationStatus.Success };
-
-            return paymentResult;
+            return response.StatusCode != HttpStatusCode.OK
+                ? new PaymentResult { Status = StripeOperationStatus.Fail }
+                : new PaymentResult { Status = StripeOperationStatus.Success };
         }
 
         private class ErrorResponseDescription

@@ -14,11 +14,11 @@ namespace Monetization.Packs
         /// handler, and not lost.
         /// </summary>
         public void Execute(Action action)
-            => new Action(() => Application.Current.Dispatcher.Invoke(new Action(() => action())))
+            => new Action(() => Application.Current.Dispatcher.Invoke(action))
             .BeginInvoke(result => ((Action)((AsyncResult)result).AsyncDelegate).EndInvoke(result), null);
 
         public void Execute(Action<object> action, object parameter)
-            => new Action<object>(p => Application.Current.Dispatcher.Invoke(new Action(() => action(p))))
+            => new Action<object>(p => Application.Current.Dispatcher.Invoke(() => action(p)))
             .BeginInvoke(parameter, result => ((Action<object>)((AsyncResult)result).AsyncDelegate).EndInvoke(result), null);
     }
 }

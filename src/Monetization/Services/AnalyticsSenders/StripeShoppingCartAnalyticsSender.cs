@@ -29,7 +29,7 @@ namespace Monetization.Services.AnalyticsSenders
             EventSource source = GetEventSource(offerType, isDiscountSelling);
             // The event carries the user's split-test group and which cart opened: "Stripe" or
             // "FS".
-            _analytics.HandleEvent(new Show((SplitTests.GetSplitTestGroupFor<RemoveBrandingStripeShoppingCartSplitTest>()),
+            _analytics.HandleEvent(new Show(SplitTests.GetSplitTestGroupFor<RemoveBrandingStripeShoppingCartSplitTest>(),
                 useStripe ? @"Stripe" : @"FS", source));
         }
 
